@@ -293,7 +293,7 @@ public class KFormManagerNativeWindow : NativeWindow, IDisposable
     private void MyParentForm_Layout(object sender, LayoutEventArgs e)
     {
         // Docking changes move the area the background covers, so the client area is repainted.
-        if (MyFormManager.ClientAreaDefinition == ClientAreaDefinition.FormAcceptDocks)
+        if (MyFormManager.ClientAreaDefinition == FormClientAreaDefinitions.FormAcceptDocks)
             MyParentForm.Invalidate();
     }
     // On Paint
@@ -306,7 +306,7 @@ public class KFormManagerNativeWindow : NativeWindow, IDisposable
             Rectangle MyDrawingArea = ((Control)sender).ClientRectangle;
 
             //Check the clienrectangle area definition
-            if (MyFormManager.ClientAreaDefinition == ClientAreaDefinition.FormAcceptDocks)
+            if (MyFormManager.ClientAreaDefinition == FormClientAreaDefinitions.FormAcceptDocks)
                 MyDrawingArea = this.CalculateClientRectangle(MyDrawingArea);
             else
             {
