@@ -15,6 +15,11 @@ namespace DockLib.Tests
         private static Timer MyTimer;
 
         /// <summary>
+        /// How many About boxes have been closed so far.
+        /// </summary>
+        internal static int Closed;
+
+        /// <summary>
         /// Starts, once per thread, a timer that closes any open About box; it ticks inside the
         /// dialog's modal loop. Call it before constructing a licensed component.
         /// </summary>
@@ -27,7 +32,10 @@ namespace DockLib.Tests
             MyTimer.Tick += delegate
             {
                 foreach (FrmAbout MyForm in Application.OpenForms.OfType<FrmAbout>().ToArray())
+                {
                     MyForm.Close();
+                    Closed++;
+                }
             };
             MyTimer.Start();
         }
