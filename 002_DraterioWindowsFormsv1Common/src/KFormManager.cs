@@ -95,8 +95,8 @@ namespace Draterio.Windows.Forms.v1.Common
         /// </summary>
         public void EndInit()
         {
-            OnFinishingInitialization();
             Initializing = false;
+            OnFinishingInitialization();
         }
 
         /// <summary>

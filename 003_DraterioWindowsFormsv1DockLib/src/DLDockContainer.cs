@@ -34,6 +34,12 @@ namespace Draterio.Windows.Forms.v1.DockLib
         private DLFlashTimer MyFlashTimer;
         private HeaderButtons MyHoverButton, MyPressedButton;
         private DLDockItem MyHoverItem;
+        /// <summary>
+        /// The tab pressed, moved to the tab it is released over.
+        /// </summary>
+        private DLDockItem MyPressedItem;
+        private bool MyHeaderPressed;
+        private Point MyHeaderPressPoint;
         private bool MySplitting;
         private Point MySplitStart;
         private Size MySplitStartSize;
@@ -135,6 +141,8 @@ namespace Draterio.Windows.Forms.v1.DockLib
             {
                 if (PIsPinned == value || PDockManager == null)
                     return;
+                // The container moves away from under the mouse, which then never leaves its buttons.
+                MyHoverButton = HeaderButtons.None;
                 if (value)
                 {
                     DLDockWindow MyWindow = Parent as DLDockWindow;
@@ -401,7 +409,7 @@ namespace Draterio.Windows.Forms.v1.DockLib
             base.OnPaint(e);
             DLDockContainerStyle MyStyle = ContainerStyle;
             Rectangle MyFrame = GetFrameRectangle();
-            MyStyle.DrawBorder(e.Graphics, new Rectangle(MyFrame.X, MyFrame.Y, MyFrame.Width - 1, MyFrame.Height - 1));
+            MyStyle.DrawBorder(e.Graphics, MyFrame);
 
             Rectangle MyHeader = GetHeaderRectangle();
             Rectangle MyPin = GetButtonRectangle(HeaderButtons.Pin);
@@ -462,7 +470,10 @@ namespace Draterio.Windows.Forms.v1.DockLib
                 return;
             }
             MyPressedButton = GetButtonAt(e.Location);
+            MyHeaderPressed = MyPressedButton == HeaderButtons.None && GetHeaderRectangle().Contains(e.Location);
+            MyHeaderPressPoint = e.Location;
             DLDockItem MyItem = GetItemAt(e.Location);
+            MyPressedItem = MyItem;
             if (MyItem != null)
             {
                 SelectedItem = MyItem;
@@ -480,6 +491,14 @@ namespace Draterio.Windows.Forms.v1.DockLib
             if (MySplitting)
             {
                 ResizeBySplitter();
+                return;
+            }
+            // The header dragged past the drag size starts a drag of the whole container.
+            if (MyHeaderPressed && PDockManager != null && (Math.Abs(e.X - MyHeaderPressPoint.X) > SystemInformation.DragSize.Width ||
+                Math.Abs(e.Y - MyHeaderPressPoint.Y) > SystemInformation.DragSize.Height))
+            {
+                MyHeaderPressed = false;
+                new DLDockDragger(this).Start(MyHeaderPressPoint);
                 return;
             }
             Rectangle MySplitter = GetSplitterRectangle();
@@ -503,7 +522,8 @@ namespace Draterio.Windows.Forms.v1.DockLib
         /// <summary>
         /// A click is a press and a release on the same button: pin pins the container, or
         /// unpins it while pinned; close closes the selected item. Each goes through the dock
-        /// manager's events, and a handler's Cancel stops it.
+        /// manager's events, and a handler's Cancel stops it. A tab released over another tab
+        /// takes that tab's place (CaptionReorder).
         /// </summary>
         protected override void OnMouseUp(MouseEventArgs e)
         {
@@ -513,6 +533,14 @@ namespace Draterio.Windows.Forms.v1.DockLib
                 MySplitting = false;
                 Capture = false;
                 return;
+            }
+            MyHeaderPressed = false;
+            DLDockItem MyPressed = MyPressedItem;
+            MyPressedItem = null;
+            DLDockItem MyDropItem = GetItemAt(e.Location);
+            if (MyPressed != null && MyDropItem != null && MyDropItem != MyPressed && PDockManager != null)
+            {
+                DLDockDragger.MoveItem(MyPressed, Controls.GetChildIndex(MyDropItem));
             }
             HeaderButtons MyButton = MyPressedButton;
             MyPressedButton = HeaderButtons.None;

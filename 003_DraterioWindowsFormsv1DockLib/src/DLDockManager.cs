@@ -337,6 +337,24 @@ namespace Draterio.Windows.Forms.v1.DockLib
             return MyResult.ToArray();
         }
 
+        /// <summary>
+        /// The layout as XML: where every window, container and item stands (or that it is
+        /// closed), which containers are pinned and which item each shows. SetLayout puts it back.
+        /// </summary>
+        public string GetLayout()
+        {
+            return DLDockLayout.GetLayout(this);
+        }
+
+        /// <summary>
+        /// Puts the windows, containers and items back as GetLayout recorded them, raising no dock
+        /// action events; those it does not know stay closed. An empty layout changes nothing.
+        /// </summary>
+        public void SetLayout(string layout)
+        {
+            DLDockLayout.SetLayout(this, layout);
+        }
+
         #endregion
 
         #region Internal methods
