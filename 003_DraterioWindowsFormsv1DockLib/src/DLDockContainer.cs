@@ -17,7 +17,7 @@ namespace Draterio.Windows.Forms.v1.DockLib
     [ToolboxItem(true), LicenseProvider(typeof(DORTENOR1LicenseProvider))]
     public class DLDockContainer : ScrollableControl, IRefreshable
     {
-        private enum HeaderButtons { None, Pin, Close }
+        internal enum HeaderButtons { None, Pin, Close }
 
         protected DockStyle PAlternateDockStyle = DockStyle.None;
         protected float PContainerSizeRatio = 0.5F;
@@ -301,7 +301,7 @@ namespace Draterio.Windows.Forms.v1.DockLib
         /// The header buttons, right-aligned: close outermost, pin left of it. A hidden button
         /// has an empty rectangle. A floating container cannot be pinned, so it shows no pin.
         /// </summary>
-        private Rectangle GetButtonRectangle(HeaderButtons MyButton)
+        internal Rectangle GetButtonRectangle(HeaderButtons MyButton)
         {
             bool MyShowClose = PSelectedItem != null && PSelectedItem.ShowClose;
             bool MyShowPin = PSelectedItem != null && PSelectedItem.ShowPin && !(Parent is FloatingForm);
