@@ -70,10 +70,7 @@ namespace Draterio.Windows.Forms.v1.Common
         {
             try
             {
-                XmlDocument MyXmlDocument = new XmlDocument();
-                MyXmlDocument.XmlResolver = null;
-                MyLoad(MyXmlDocument);
-                MyStyleDocument = MyXmlDocument;
+                MyStyleDocument = XmlSerializer.LoadDocument(MyLoad);
             }
             catch { }
         }

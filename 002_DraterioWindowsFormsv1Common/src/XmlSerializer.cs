@@ -54,9 +54,7 @@ namespace Draterio.Windows.Forms.v1.Common
         {
             try
             {
-                XmlDocument MyXmlDocument = new XmlDocument();
-                MyXmlDocument.XmlResolver = null;
-                MyLoad(MyXmlDocument);
+                XmlDocument MyXmlDocument = LoadDocument(MyLoad);
                 XmlNode MyClassNode = MyXmlDocument.SelectSingleNode("/DORTENORControlStyle/Class[@Type='" + MyObject.GetType().FullName + "']") ??
                     MyXmlDocument.SelectSingleNode("/Style/Class[@Type='" + MyObject.GetType().FullName + "']");
                 if (MyClassNode != null)
@@ -70,6 +68,17 @@ namespace Draterio.Windows.Forms.v1.Common
                 }
             }
             catch { }
+        }
+
+        /// <summary>
+        /// A style document loaded through MyLoad, with no DTDs or external entities fetched.
+        /// </summary>
+        internal static XmlDocument LoadDocument(Action<XmlDocument> MyLoad)
+        {
+            XmlDocument MyXmlDocument = new XmlDocument();
+            MyXmlDocument.XmlResolver = null;
+            MyLoad(MyXmlDocument);
+            return MyXmlDocument;
         }
 
         /// <summary>

@@ -146,11 +146,7 @@ namespace Draterio.Windows.Forms.v1.DockLib
                 if (value)
                 {
                     DLDockWindow MyWindow = Parent as DLDockWindow;
-                    DLDockWindow MyTopWindow = MyWindow;
-                    while (MyTopWindow != null && MyTopWindow.Parent is DLDockWindow)
-                    {
-                        MyTopWindow = (DLDockWindow)MyTopWindow.Parent;
-                    }
+                    DLDockWindow MyTopWindow = MyWindow == null ? null : MyWindow.TopWindow;
                     DLCaptionContainer MyCaptionContainer = MyTopWindow == null ? null : PDockManager.GetCaptionContainer(MyTopWindow.Dock);
                     if (MyCaptionContainer == null)
                         return;

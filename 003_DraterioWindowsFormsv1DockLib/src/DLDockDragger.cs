@@ -67,11 +67,12 @@ namespace Draterio.Windows.Forms.v1.DockLib
             MyOldParent.Controls.SetChildIndex(MyContainer, MyOldIndex);
             MyContainer.Dock = MyOldDock;
             MyContainer.Size = MyOldSize;
-            if (MyOldParent is DLDockWindow)
+            DLDockWindow MyOldWindow = MyOldParent as DLDockWindow;
+            if (MyOldWindow != null)
             {
-                ((DLDockWindow)MyOldParent).SetMainContainerVisibility(true, (DLDockWindow)MyOldParent);
+                MyOldWindow.SetMainContainerVisibility(true, MyOldWindow);
+                MyOldWindow.TopWindow.CalculatePinLayout(MyOldWindow.TopWindow, MyOldWindow.TopWindow.Size);
             }
-            LayOut(MyOldParent);
             return false;
         }
 
@@ -117,7 +118,7 @@ namespace Draterio.Windows.Forms.v1.DockLib
                 MyDragged.AlternateDockStyle = MySide;
                 MyDragged.ContainerSizeRatio = 0.5F;
                 MyWindow.Controls.Add(MyDragged);
-                LayOut(MyWindow);
+                MyWindow.TopWindow.CalculatePinLayout(MyWindow.TopWindow, MyWindow.TopWindow.Size);
             });
         }
 
@@ -133,21 +134,6 @@ namespace Draterio.Windows.Forms.v1.DockLib
                 MyParent.Controls.SetChildIndex(MyItem, MyIndex);
                 MyParent.RefreshCaptions();
             });
-        }
-
-        /// <summary>
-        /// Lays out again the outermost dock window MyControl stands in.
-        /// </summary>
-        private static void LayOut(Control MyControl)
-        {
-            DLDockWindow MyWindow = MyControl as DLDockWindow;
-            if (MyWindow == null)
-                return;
-            while (MyWindow.Parent is DLDockWindow)
-            {
-                MyWindow = (DLDockWindow)MyWindow.Parent;
-            }
-            MyWindow.CalculatePinLayout(MyWindow, MyWindow.Size);
         }
 
         #endregion

@@ -96,9 +96,7 @@ namespace Draterio.Windows.Forms.v1.DockLib
                 string MyParentKey = MyElement.GetAttribute("Parent");
                 if (MyParentKey == FloatingKey)
                 {
-                    FloatingForm MyForm = new FloatingForm(MyManager, MyControl);
-                    MyForm.Bounds = (Rectangle)TypeDescriptor.GetConverter(typeof(Rectangle)).ConvertFromInvariantString(MyElement.GetAttribute("Bounds"));
-                    MyForm.Show();
+                    MyManager.FloatContainer((DLDockContainer)MyControl, (Rectangle)TypeDescriptor.GetConverter(typeof(Rectangle)).ConvertFromInvariantString(MyElement.GetAttribute("Bounds")));
                 }
                 else if (MyParentKey != FormKey)
                 {

@@ -244,11 +244,7 @@ namespace Draterio.Windows.Forms.v1.DockLib
             DLDockWindow MyWindow = MyParent as DLDockWindow;
             if (MyWindow != null)
             {
-                DLDockWindow MyTopWindow = MyWindow;
-                while (MyTopWindow.Parent is DLDockWindow)
-                {
-                    MyTopWindow = (DLDockWindow)MyTopWindow.Parent;
-                }
+                DLDockWindow MyTopWindow = MyWindow.TopWindow;
                 MyTopWindow.CalculatePinLayout(MyTopWindow, MyTopWindow.Size);
                 MyWindow.SetMainContainerVisibility(false, MyWindow);
             }

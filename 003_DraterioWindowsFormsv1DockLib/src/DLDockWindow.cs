@@ -146,6 +146,15 @@ namespace Draterio.Windows.Forms.v1.DockLib
         }
 
         /// <summary>
+        /// The outermost dock window this one stands in (itself when it is not nested): its edge
+        /// is the edge of all it holds, and its layout lays out all of them.
+        /// </summary>
+        internal DLDockWindow TopWindow
+        {
+            get { return Parent is DLDockWindow ? ((DLDockWindow)Parent).TopWindow : this; }
+        }
+
+        /// <summary>
         /// Gives the window its ContainerSizeRatio share of its parent's client area, as the dock
         /// manager asks when the parent resizes.
         /// </summary>
