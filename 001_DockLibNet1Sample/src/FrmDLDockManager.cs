@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Draterio.Windows.Forms.v1.DockLib;
@@ -214,9 +215,11 @@ namespace DockLibNet1Sample
                     _MS = new MemoryStream(Resources.DLDockManager_VisualStudio);
                     dlDockManager1.LoadStyle(_MS);
                     _MS.Dispose();
-                    // Only floating dock containers are walked here. Items in docked containers do
-                    // not get the item style in this case.
-                    Control[] _Controls = dlDockManager1.GetDockContainers(DockStates.Floating);
+                    // Docked, pinned and floating dock containers are all walked, so every item
+                    // gets the item style.
+                    List<Control> _Controls = new List<Control>(dlDockManager1.GetDockContainers(DockStates.Docked));
+                    _Controls.AddRange(dlDockManager1.GetDockContainers(DockStates.Pinned));
+                    _Controls.AddRange(dlDockManager1.GetDockContainers(DockStates.Floating));
                     foreach (Control _Control in _Controls)
                     {
                         // The returned controls can be a DLDockItem itself or a DLDockContainer.

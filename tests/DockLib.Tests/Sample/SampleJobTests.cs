@@ -209,7 +209,7 @@ namespace DockLib.Tests
         }
 
         [Fact]
-        public void GetDockContainersByStateAndVisualStudioRestylesTheFloatingItems()
+        public void GetDockContainersByStateAndVisualStudioRestylesEveryItem()
         {
             DLDockManager MyManager = Component<DLDockManager>("dlDockManager1");
             DLDockContainer MyLayout = Find<DLDockContainer>("dlDockContainer2");
@@ -225,8 +225,10 @@ namespace DockLib.Tests
 
             Find<ComboBox>("CboStyles").SelectedItem = "Visual Studio";
             Assert.NotEqual(MyHeaderBackground, MyManager.DockContainerStyle.HeaderStyle.BackgroundStyle.StartColor);
-            Assert.NotEqual(MyDockedBackground, MyLayout.SelectedItem.BackgroundStyle.StartColor);
-            Assert.Equal(MyDockedBackground, Find<DLDockItem>("dlDockItem1").BackgroundStyle.StartColor);
+            Color MyItemBackground = MyLayout.SelectedItem.BackgroundStyle.StartColor;
+            Assert.NotEqual(MyDockedBackground, MyItemBackground);
+            Assert.Equal(MyItemBackground, Find<DLDockItem>("dlDockItem1").BackgroundStyle.StartColor);
+            Assert.Equal(MyItemBackground, Find<DLDockItem>("dlDockItem4").BackgroundStyle.StartColor);
         }
 
         [Fact]
