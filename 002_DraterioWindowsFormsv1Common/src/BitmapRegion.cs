@@ -63,7 +63,8 @@ namespace Draterio.Windows.Forms.v1.Common
 					// start rather than width times four.
 					byte* nextPixelposition = (byte*)currentPixelPtr;
 
-					for (int j = 0; j < imgWidth; j++)
+					// j and the pointer advance together, at the end of each pass.
+					for (int j = 0; j < imgWidth; )
 					{
 						//compare current pixel value with the color that we need to be transparent.
 						if (!(transparencyKeyIsDifferentFromTransparentColor ^ *currentPixelPtr == transparencyKeyColorValue))

@@ -107,17 +107,28 @@ namespace Draterio.Windows.Forms.v1.Common
                 {
                     MyInternalControl = control;
                     MaxAlpha = alpha;
+                    PopUpAlreadyClosed = false;
                     // With a fade-in, the popup starts fully transparent and the timer raises its
                     // alpha. Otherwise it appears at the requested alpha at once.
                     if (PAnimationType == DropDownAnimationType.OnOpening || PAnimationType == DropDownAnimationType.OnOpeningAndClosing)
                     {
                         MyControlPopUp = new PopupWindow(PShadowType, 0, PCloseOnLostFocus);
+                        AnimationState = true;
+                        CurrentAnimationStep = 0;
                     }
                     else
                     {
                         MyControlPopUp = new PopupWindow(PShadowType, alpha, PCloseOnLostFocus);
                     }
                     MyControlPopUp.PopupClosed += new EventHandler(Popup_Closed);
+                    if (PAnimationType != DropDownAnimationType.None)
+                    {
+                        MyTimer = new System.Windows.Forms.Timer();
+                        // The timer moves the step by 0.1 each tick, so a full fade takes
+                        // about ten to eleven ticks of at least 10 ms.
+                        MyTimer.Interval = 10;
+                        MyTimer.Tick += new EventHandler(MyTimer_Tick);
+                    }
                     if (ShadowType == DropDownShadowType.Path)
                     {
                         MyShadowControl = new Form();
@@ -125,14 +136,6 @@ namespace Draterio.Windows.Forms.v1.Common
                         MyShadowControl.StartPosition = FormStartPosition.Manual;
                         MyShadowControl.ShowInTaskbar = false;
                         MyShadowControl.Size = control.Size;
-                        if (PAnimationType != DropDownAnimationType.None)
-                        {
-                            MyTimer = new System.Windows.Forms.Timer();
-                            // The timer moves the step by 0.1 each tick, so a full fade takes
-                            // about ten to eleven ticks of at least 10 ms.
-                            MyTimer.Interval = 10;
-                            MyTimer.Tick += new EventHandler(MyTimer_Tick);
-                        }
                         // The shadow stays invisible until the fade-in finishes, then takes
                         // ShadowOpacity.
                         if (PAnimationType == DropDownAnimationType.OnOpening || PAnimationType == DropDownAnimationType.OnOpeningAndClosing)
@@ -197,8 +200,9 @@ namespace Draterio.Windows.Forms.v1.Common
                 byte NewAlpha = MaxAlpha;
                 if (CurrentAnimationStep > 0.0 && CurrentAnimationStep < 1.0)
                 {
-                    // Example: step 0.4 gives alpha 102. Only at exactly 1.0 is MaxAlpha used.
-                    NewAlpha = Convert.ToByte(255 * CurrentAnimationStep);
+                    // Example: step 0.4 of MaxAlpha 255 gives alpha 102. Only at exactly 1.0 is
+                    // MaxAlpha used.
+                    NewAlpha = Convert.ToByte(MaxAlpha * CurrentAnimationStep);
                 }
                 else if (CurrentAnimationStep == 0.0)
                 {
@@ -208,20 +212,15 @@ namespace Draterio.Windows.Forms.v1.Common
                 if (AnimationState && CurrentAnimationStep == 1.0)
                 {
                     if (MyShadowControl != null)
-                    {
                         MyShadowControl.Opacity = PShadowOpacity;
-                        PIsOpened = true;
-                    }
+                    PIsOpened = true;
                 }
                 else if (!AnimationState && CurrentAnimationStep == 0.0)
                 {
-                    if (MyShadowControl != null)
-                    {
-                        // Fade-out done: close the popup and run the same cleanup as an unanimated
-                        // close.
-                        MyControlPopUp.Close();
-                        Popup_Closed(this, new EventArgs());
-                    }
+                    // Fade-out done: close the popup and run the same cleanup as an unanimated
+                    // close.
+                    MyControlPopUp.Close();
+                    Popup_Closed(this, new EventArgs());
                 }
                 else
                     MyTimer.Start();
@@ -257,7 +256,8 @@ namespace Draterio.Windows.Forms.v1.Common
                 IsClosing = true;
                 if (PAnimationType == DropDownAnimationType.OnClosing || PAnimationType == DropDownAnimationType.OnOpeningAndClosing)
                 {
-                    MyShadowControl.Opacity = 0;
+                    if (MyShadowControl != null)
+                        MyShadowControl.Opacity = 0;
                     AnimationState = false;
                     CurrentAnimationStep = 1;
                     MyTimer.Start();
@@ -407,6 +407,19 @@ namespace Draterio.Windows.Forms.v1.Common
                     AttachHandler(item);
                 }
             }
+            /// <summary>
+            /// Undoes AttachHandler when the popup closes, so a control shown again is not handled
+            /// twice and does not keep the closed popup alive.
+            /// </summary>
+            private void DetachHandler(Control control)
+            {
+                control.LostFocus -= ctl_Leave;
+                control.KeyDown -= ctl_KeyDown;
+                foreach (Control item in control.Controls)
+                {
+                    DetachHandler(item);
+                }
+            }
             private bool DoWeHaveFocus(Control MyControl)
             {
                 bool BlnResult = false;
@@ -468,6 +481,7 @@ namespace Draterio.Windows.Forms.v1.Common
                 {
                     if (_ChildControl != null && _ChildControl.Disposing == false)
                     {
+                        DetachHandler(_ChildControl);
                         _ChildControl.Visible = false;
                         NativeMethods.SetParent(_ChildControl.Handle, _orgParent);
                     }

@@ -276,8 +276,16 @@ namespace Draterio.Windows.Forms.v1.Common
             if (MyXmlNodes.Count > 0)
             {
                 ((ISupportInitialize)this).BeginInit();
-                XmlSerializer.DeSerializeObjectFromXML(this, (XmlElement)MyXmlNodes[0]);
-                ((ISupportInitialize)this).EndInit();
+                // A value that fails to read still ends the initialization, so the manager does not
+                // stay in it.
+                try
+                {
+                    XmlSerializer.DeSerializeObjectFromXML(this, (XmlElement)MyXmlNodes[0]);
+                }
+                finally
+                {
+                    ((ISupportInitialize)this).EndInit();
+                }
             }
         }
 
@@ -675,18 +683,22 @@ namespace Draterio.Windows.Forms.v1.Common
                     }
                 }
 
-                foreach (Control ctl in PMainContainer.Controls)
+                // Before MainContainer is assigned there is no control tree to scan.
+                if (PMainContainer != null)
                 {
-                    ToolStrip MyToolStrip = ctl as ToolStrip;
-                    if (MyToolStrip != null)
+                    foreach (Control ctl in PMainContainer.Controls)
                     {
-                        if (!MyToolStripComponents.Contains(MyToolStrip))
+                        ToolStrip MyToolStrip = ctl as ToolStrip;
+                        if (MyToolStrip != null)
                         {
-                            MyToolStripComponents.Add(MyToolStrip);
+                            if (!MyToolStripComponents.Contains(MyToolStrip))
+                            {
+                                MyToolStripComponents.Add(MyToolStrip);
+                            }
                         }
+                        // Recursion reaches strips nested in panels and other containers at any depth.
+                        SetRecursiveToolStripControls(ctl);
                     }
-                    // Recursion reaches strips nested in panels and other containers at any depth.
-                    SetRecursiveToolStripControls(ctl);
                 }
             }
         }

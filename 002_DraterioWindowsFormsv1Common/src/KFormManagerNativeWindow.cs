@@ -753,7 +753,8 @@ public class KFormManagerNativeWindow : NativeWindow, IDisposable
                     // These commands move or resize the frame. Clearing IsMouseInForm sends the
                     // next move through the first-move path, which repaints before hit-testing
                     // resumes.
-                    int SysCommand = (int)m.WParam;
+                    // The low four bits are the system's own (a caption double-click sets them).
+                    int SysCommand = (int)m.WParam & 0xFFF0;
                     if (SysCommand == SC_RESTORE)
                         IsMouseInForm = false;
                     else if (SysCommand == SC_RESTORE_CAPTION)
@@ -831,7 +832,7 @@ public class KFormManagerNativeWindow : NativeWindow, IDisposable
     private Point GetLocationLParam(IntPtr lParam)
     {
         int LoWord = (int)lParam % 65536;
-        int HiWord = (int)lParam / 65535;
+        int HiWord = (int)lParam / 65536;
         // lParam carries screen coordinates. ScreenToWindow shifts them by the form's Location so
         // they can be compared directly with the window-relative button locations.
         return this.ScreenToWindow(new Point(LoWord, HiWord));
@@ -1055,6 +1056,7 @@ public class KFormManagerNativeWindow : NativeWindow, IDisposable
         else
             myPen2 = new Pen(MyOffice2007Painter.Colors.FormDeActiveBorderOut);
         MyGraphics.DrawPath(myPen2, MyGraphicsPath);
+        myPen2.Dispose();
 
         MyGraphicsPath.Dispose();
 
@@ -1486,6 +1488,9 @@ public class KFormManagerNativeWindow : NativeWindow, IDisposable
         MyParentForm.ControlAdded -= this.MyParentForm_ControlAdded;
         MyParentForm.ControlRemoved -= this.MyParentForm_ControlRemoved;
         MyParentForm.Layout -= this.MyParentForm_Layout;
+        MyParentForm.TextChanged -= this.MyParentForm_TextChanged;
+        if (MyMdiClient != null)
+            MyMdiClient.Paint -= this.parent_Paint;
 
         MyParentForm.HandleCreated -= this.OnHandleCreated;
         MyParentForm.HandleDestroyed -= this.OnHandleDestroyed;

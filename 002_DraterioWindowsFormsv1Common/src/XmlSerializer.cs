@@ -62,9 +62,15 @@ namespace Draterio.Windows.Forms.v1.Common
                     ISupportInitialize MyInitialize = MyObject as ISupportInitialize;
                     if (MyInitialize != null)
                         MyInitialize.BeginInit();
-                    DeSerializeObjectFromXML(MyObject, (XmlElement)MyClassNode);
-                    if (MyInitialize != null)
-                        MyInitialize.EndInit();
+                    try
+                    {
+                        DeSerializeObjectFromXML(MyObject, (XmlElement)MyClassNode);
+                    }
+                    finally
+                    {
+                        if (MyInitialize != null)
+                            MyInitialize.EndInit();
+                    }
                 }
             }
             catch { }

@@ -105,6 +105,30 @@ namespace DockLib.Tests
             ToolStrip MyCustomStrip = new ToolStrip();
             PaintForm(MyManager => MyManager.VisualStyle = ControlVisualStyles.Custom, MyCustomStrip);
             Assert.IsNotType<ToolStripOffice2007Renderer>(MyCustomStrip.Renderer);
+
+            // Strip settings made before a form is assigned wait for it.
+            KFormManager MyUnassigned = new KFormManager(new Container());
+            MyUnassigned.DrawToolStrip = false;
+            MyUnassigned.ToolStripOffice2007Scheme = Office2007Schemes.ModernBlack;
+        }
+
+        [Fact]
+        public void TheFrameRegionLeavesOutExactlyTheMagentaPixels()
+        {
+            using (Bitmap MyBitmap = new Bitmap(6, 2))
+            {
+                using (Graphics g = Graphics.FromImage(MyBitmap))
+                    g.Clear(Color.White);
+                MyBitmap.SetPixel(1, 0, Color.Magenta);
+                MyBitmap.SetPixel(4, 0, Color.Magenta);
+                MyBitmap.SetPixel(0, 1, Color.Magenta);
+                using (Region MyRegion = BitmapRegion.ConvertBitmapToRegion(MyBitmap, Color.Magenta, TransparencyMode.ColorKeyTransparent))
+                {
+                    for (int x = 0; x < 6; x++)
+                        for (int y = 0; y < 2; y++)
+                            Assert.Equal(MyBitmap.GetPixel(x, y).ToArgb() != Color.Magenta.ToArgb(), MyRegion.IsVisible(x, y));
+                }
+            }
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Text;
@@ -31,6 +32,21 @@ namespace DockLib.Tests
             Assert.Equal(Color.FromArgb(1, 2, 3), MyLoaded.BackgroundStyle.EndColor);
             Assert.Equal(BorderShapes.Round, MyLoaded.BorderShape.BottomLeft);
             Assert.Equal(BorderShapes.Round, MyLoaded.BorderShape.TopLeft);
+        }
+
+        [Fact]
+        public void AStyleWithAnUnreadableValueStillEndsTheLoad()
+        {
+            System.Windows.Forms.ToolStrip MyStrip = new System.Windows.Forms.ToolStrip();
+            System.Windows.Forms.Form MyForm = new System.Windows.Forms.Form();
+            MyForm.Controls.Add(MyStrip);
+            KFormManager MyManager = new KFormManager(new Container());
+            MyManager.MainContainer = MyForm;
+            MyManager.LoadStyle(new StringReader("<DORTENORControlStyle><Class Type=\"" + typeof(KFormManager).FullName +
+                "\"><DrawToolStrip>maybe</DrawToolStrip></Class></DORTENORControlStyle>"));
+            MyManager.ToolStripOffice2007Scheme = Office2007Schemes.ClassicSilver;
+            Assert.Equal(ToolStripRendererStyle.Classic, Assert.IsType<ToolStripOffice2007Renderer>(MyStrip.Renderer).RendererStyle);
+            MyForm.Dispose();
         }
 
         [Fact]
