@@ -39,6 +39,13 @@ namespace Draterio.Windows.Forms.v1.DockLib
             {
                 components.Dispose();
             }
+            // Disposing stops the slide and leave timers, which would otherwise go on ticking
+            // against the disposed strip.
+            if (disposing)
+            {
+                MySlideTimer.Dispose();
+                MyMouseLeaveTimer.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -550,13 +557,13 @@ namespace Draterio.Windows.Forms.v1.DockLib
                 case DockStyle.Bottom:
                 case DockStyle.Top:
                     MyCaptionContainerItem.Item.MyParentSizeRatio =
-                        MyCaptionContainerItem.Item.Size.Height / MyCaptionContainerItem.ItemParent.Height;
+                        (float)MyCaptionContainerItem.Item.Size.Height / MyCaptionContainerItem.ItemParent.Height;
                     break;
 
                 case DockStyle.Left:
                 case DockStyle.Right:
                     MyCaptionContainerItem.Item.MyParentSizeRatio =
-                        MyCaptionContainerItem.Item.Size.Width / MyCaptionContainerItem.ItemParent.Width;
+                        (float)MyCaptionContainerItem.Item.Size.Width / MyCaptionContainerItem.ItemParent.Width;
                     break;
             }
 
@@ -658,8 +665,8 @@ namespace Draterio.Windows.Forms.v1.DockLib
             }
             MySlideContainer.Visible = false;
             MySlidingDockItem = null;
-            // After the last container leaves, the strip collapses to zero thickness and the hit
-            // lists are emptied.
+            // After the last container leaves, the strip collapses to zero thickness and hides,
+            // and the hit lists are emptied.
             if (MyDockContainers.Count == 0)
             {
                 switch (Dock)
@@ -674,7 +681,7 @@ namespace Draterio.Windows.Forms.v1.DockLib
                         this.Height = 0;
                         break;
                 }
-                if (!Visible)
+                if (Visible)
                 {
                     Visible = false;
                 }

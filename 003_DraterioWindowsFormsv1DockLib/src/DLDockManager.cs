@@ -119,6 +119,8 @@ namespace Draterio.Windows.Forms.v1.DockLib
                         DLCaptionContainer MyCaptionContainer = new DLCaptionContainer();
                         MyCaptionContainer.DockManager = this;
                         MyCaptionContainer.Size = Size.Empty;
+                        // A strip shows only while it holds pinned containers.
+                        MyCaptionContainer.Visible = false;
                         MyCaptionContainer.Dock = MyDock;
                         MyCaptionContainers.Add(MyDock, MyCaptionContainer);
                         PParent.Controls.Add(MyCaptionContainer);

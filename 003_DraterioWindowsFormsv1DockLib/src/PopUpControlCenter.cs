@@ -81,6 +81,7 @@ namespace Draterio.Windows.Forms.v1.DockLib {
             GraphicsPath gp = new GraphicsPath();
             gp.AddLines(this.GetRegionPoints().ToArray());
             this.Region = new Region(gp);
+            gp.Dispose();
         }
         #endregion
         #region Events
@@ -220,7 +221,8 @@ namespace Draterio.Windows.Forms.v1.DockLib {
         /// </summary>
         internal bool IsSelected()
         {
-            return GetAllPath().IsVisible(PointToClient(Cursor.Position));
+            using (GraphicsPath MyPath = GetAllPath())
+                return MyPath.IsVisible(PointToClient(Cursor.Position));
         }
         #endregion
 

@@ -102,6 +102,7 @@ namespace DockLib.Tests
 
             ClickButton(MyContainer, DLDockContainer.HeaderButtons.Pin);
             Assert.True(MyContainer.IsPinned);
+            Assert.Equal((float)MySize.Height / MyWindow.Height, MyContainer.MyParentSizeRatio);
             DLCaptionContainer MyStrip = Assert.IsType<DLCaptionContainer>(MyContainer.Parent);
             Assert.Equal(DockStyle.Right, MyStrip.Dock);
             Assert.StartsWith("Event Occuring - Pin", Events[Events.Length - 2]);
@@ -118,6 +119,17 @@ namespace DockLib.Tests
             Assert.Equal(MyIndex, MyWindow.Controls.GetChildIndex(MyContainer));
             Assert.Equal(MySize, MyContainer.Size);
             Assert.StartsWith("Event Occured - UnPin", Events.Last());
+        }
+
+        [Fact]
+        public void ClosingTheFormWhileThePinnedContainerIsSlidOutStopsTheStrip()
+        {
+            DLCaptionContainer MyStrip = Assert.IsType<DLCaptionContainer>(Find<DLDockContainer>("dlDockContainer5").Parent);
+            Mouse(MyStrip, "OnMouseMove", new Point(MyStrip.Width / 2, 5));
+            Pump(300);
+            typeof(Control).GetMethod("OnMouseLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(MyStrip, new object[] { EventArgs.Empty });
+            MyForm.Dispose();
+            Pump(300);
         }
 
         [Fact]
