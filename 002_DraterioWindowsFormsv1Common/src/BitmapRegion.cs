@@ -33,8 +33,8 @@ namespace Draterio.Windows.Forms.v1.Common
 			// key colour is kept. The XOR tests below encode this.
 			bool transparencyKeyIsDifferentFromTransparentColor = mode == TransparencyMode.ColorKeyOpaque;
 
-			GraphicsUnit uni = GraphicsUnit.Pixel;
-			RectangleF imageRectangle = bitmap.GetBounds(ref uni);
+			GraphicsUnit pixelUnit = GraphicsUnit.Pixel;
+			RectangleF imageRectangle = bitmap.GetBounds(ref pixelUnit);
 			Rectangle rect = new Rectangle((int)imageRectangle.Left, (int)imageRectangle.Top, (int)imageRectangle.Width, (int)imageRectangle.Height);
 
 			unsafe
@@ -61,7 +61,7 @@ namespace Draterio.Windows.Forms.v1.Common
 				{
 					// Rows can be padded, so the next row starts Stride bytes after this row's
 					// start rather than width times four.
-					byte* nextPixelposition = (byte*)currentPixelPtr;
+					byte* rowStart = (byte*)currentPixelPtr;
 
 					// j and the pointer advance together, at the end of each pass.
 					for (int j = 0; j < imgWidth; )
@@ -88,7 +88,7 @@ namespace Draterio.Windows.Forms.v1.Common
 						currentPixelPtr++;
 					}
 					//we reached the end of the line, go to the next line
-					currentPixelPtr = (uint*)((byte*)nextPixelposition + imgData.Stride);
+					currentPixelPtr = (uint*)(rowStart + imgData.Stride);
 				}
 				Region region = new Region(graphicsPath);
 				graphicsPath.Dispose();

@@ -400,7 +400,7 @@ namespace Draterio.Windows.Forms.v1.Common
             /// </summary>
             private void AttachHandler(Control control)
             {
-                control.LostFocus += new EventHandler(ctl_Leave);
+                control.LostFocus += new EventHandler(ctl_LostFocus);
                 control.KeyDown += new KeyEventHandler(ctl_KeyDown);
                 foreach (Control item in control.Controls)
                 {
@@ -413,7 +413,7 @@ namespace Draterio.Windows.Forms.v1.Common
             /// </summary>
             private void DetachHandler(Control control)
             {
-                control.LostFocus -= ctl_Leave;
+                control.LostFocus -= ctl_LostFocus;
                 control.KeyDown -= ctl_KeyDown;
                 foreach (Control item in control.Controls)
                 {
@@ -438,7 +438,7 @@ namespace Draterio.Windows.Forms.v1.Common
             /// A control without children closes as soon as it loses focus. A container closes when
             /// the cursor is outside it or no descendant holds focus.
             /// </summary>
-            private void ctl_Leave(object sender, EventArgs e)
+            private void ctl_LostFocus(object sender, EventArgs e)
             {
                 if (MyCloseOnLostFocus)
                 {

@@ -275,7 +275,7 @@ namespace Draterio.Windows.Forms.v1.Common
             }
             if (MyXmlNodes.Count > 0)
             {
-                ((ISupportInitialize)this).BeginInit();
+                BeginInit();
                 // A value that fails to read still ends the initialization, so the manager does not
                 // stay in it.
                 try
@@ -284,7 +284,7 @@ namespace Draterio.Windows.Forms.v1.Common
                 }
                 finally
                 {
-                    ((ISupportInitialize)this).EndInit();
+                    EndInit();
                 }
             }
         }

@@ -114,7 +114,7 @@ public class KFormManagerNativeWindow : NativeWindow, IDisposable
         // An MdiClient that is already present raises no ControlAdded, so it is picked up here.
         CheckMdiClient();
 
-        MyParentForm.Load += MyNativeWindow_Load;
+        MyParentForm.Load += MyParentForm_Load;
         MyParentForm.Resize += parent_Resize;
         MyParentForm.Paint += parent_Paint;
         MyParentForm.StyleChanged += parent_StyleChanged;
@@ -258,7 +258,6 @@ public class KFormManagerNativeWindow : NativeWindow, IDisposable
         // restore the default theme. Exceptions from SetWindowTheme are ignored.
         if (applyCustomPaint == false)
         {
-            applyCustomPaint = false;
             OperatingSystem myOS = Environment.OSVersion;
             if (((myOS.Version.Major == 5) && (myOS.Version.Minor >= 1) || (myOS.Version.Major >= 6)))
             {
@@ -367,7 +366,7 @@ public class KFormManagerNativeWindow : NativeWindow, IDisposable
         }
     }
     // On Load
-    private void MyNativeWindow_Load(object sender, EventArgs e)
+    private void MyParentForm_Load(object sender, EventArgs e)
     {
         if (this.ShouldDrawNC())
             Refresh();
@@ -609,7 +608,7 @@ public class KFormManagerNativeWindow : NativeWindow, IDisposable
                         Graphics g = Graphics.FromHdc(hDC);
                         g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                         this.OnPaint(g);
-                        int result = ReleaseDC(m.HWnd, hDC);
+                        ReleaseDC(m.HWnd, hDC);
                         g.Dispose();
                     }
 
@@ -911,7 +910,7 @@ public class KFormManagerNativeWindow : NativeWindow, IDisposable
                 // corners outside the border path and the strip below the bottom border edge are
                 // cut out of the window. The region is rebuilt only when the form size changes, so
                 // a corner shape change at the same size keeps the old outline.
-                MyParentForm.Region = Draterio.Windows.Forms.v1.Common.BitmapRegion.ConvertBitmapToRegion(MyFormBitmap, Color.Magenta, TransparencyMode.ColorKeyTransparent);
+                MyParentForm.Region = BitmapRegion.ConvertBitmapToRegion(MyFormBitmap, Color.Magenta, TransparencyMode.ColorKeyTransparent);
             }
         }
         finally
@@ -1481,7 +1480,7 @@ public class KFormManagerNativeWindow : NativeWindow, IDisposable
         if (this.Handle != IntPtr.Zero)
             this.ReleaseHandle();
 
-        MyParentForm.Load -= this.MyNativeWindow_Load;
+        MyParentForm.Load -= this.MyParentForm_Load;
         MyParentForm.Resize -= this.parent_Resize;
         MyParentForm.Paint -= this.parent_Paint;
         MyParentForm.StyleChanged -= this.parent_StyleChanged;
