@@ -461,7 +461,7 @@ namespace Draterio.Windows.Forms.v1.DockLib
             PDockManager.DockContainerStyle.DrawCaptionAreaBackground(g, new Rectangle(Point.Empty, MyBitmap.Size));
 
             Rectangle MyRect;
-            Draterio.Windows.Forms.v1.Common.ControlStates MyCaption;
+            Draterio.Windows.Forms.v1.Common.ControlStates MyCaptionState;
             foreach (DLCaptionContainerItem MyContainerItem in MyDockContainers)
             {
                 foreach (DLDockItem MyDockItem in MyContainerItem.Item.Controls)
@@ -471,31 +471,31 @@ namespace Draterio.Windows.Forms.v1.DockLib
                     if (MyDockItems.IndexOf(MyDockItem) > -1)
                     {
                         MyRect = MyCaptionRectangles[MyDockItems.IndexOf(MyDockItem)];
-                        MyCaption = Draterio.Windows.Forms.v1.Common.ControlStates.Normal;
+                        MyCaptionState = Draterio.Windows.Forms.v1.Common.ControlStates.Normal;
                         if (MyDockItem.IsFlashing)
                         {
-                            MyCaption = Draterio.Windows.Forms.v1.Common.ControlStates.Flashing;
+                            MyCaptionState = Draterio.Windows.Forms.v1.Common.ControlStates.Flashing;
                         }
                         if (MyRect.Width > 0 && MyRect.Height > 0)
                         {
                             switch (Dock)
                             {
                                 case DockStyle.Top:
-                                    PDockManager.DockContainerStyle.DrawCaption(g, MyRect, MyDockItem, MyCaption, false);
+                                    PDockManager.DockContainerStyle.DrawCaption(g, MyRect, MyDockItem, MyCaptionState, false);
                                     break;
 
                                 case DockStyle.Bottom:
-                                    PDockManager.DockContainerStyle.DrawCaption(g, new Rectangle(MyRect.X, MyRect.Y + 2, MyRect.Width, MyRect.Height), MyDockItem, MyCaption, true);
+                                    PDockManager.DockContainerStyle.DrawCaption(g, new Rectangle(MyRect.X, MyRect.Y + 2, MyRect.Width, MyRect.Height), MyDockItem, MyCaptionState, true);
                                     break;
 
                                 case DockStyle.Left:
                                     // Caption rectangles are stored in strip coordinates. X and Y
                                     // are swapped here to match the unrotated bitmap.
-                                    PDockManager.DockContainerStyle.DrawCaption(g, new Rectangle(MyRect.Y, MyRect.X + 2, MyRect.Height, MyRect.Width), MyDockItem, MyCaption, true);
+                                    PDockManager.DockContainerStyle.DrawCaption(g, new Rectangle(MyRect.Y, MyRect.X + 2, MyRect.Height, MyRect.Width), MyDockItem, MyCaptionState, true);
                                     break;
 
                                 case DockStyle.Right:
-                                    PDockManager.DockContainerStyle.DrawCaption(g, new Rectangle(MyRect.Y, MyRect.X, MyRect.Height, MyRect.Width), MyDockItem, MyCaption, false);
+                                    PDockManager.DockContainerStyle.DrawCaption(g, new Rectangle(MyRect.Y, MyRect.X, MyRect.Height, MyRect.Width), MyDockItem, MyCaptionState, false);
                                     break;
                             }
                         }

@@ -38,8 +38,6 @@ namespace Draterio.Windows.Forms.v1.DockLib
         public DLDockActionCancelEventArgs(Control control, DockActions dockAction)
             : base(control, dockAction)
         {
-            PControl = control;
-            PDockAction = dockAction;
         }
 
         public bool Cancel

@@ -88,13 +88,13 @@ namespace Draterio.Windows.Forms.v1.DockLib {
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
-            Color larColor = Color.FromArgb(65, 112, 202);
+            Color outlineColor = Color.FromArgb(65, 112, 202);
             // FilterColor, when set, replaces the default outline colour.
-            if (FilterColor != Color.Empty) larColor = FilterColor;
+            if (FilterColor != Color.Empty) outlineColor = FilterColor;
             Brush brush = new SolidBrush(Color.Transparent);
             g.FillRectangle(brush, ClientRectangle);
             brush.Dispose();
-            Pen pen = new Pen(larColor);
+            Pen pen = new Pen(outlineColor);
             // None draws no outline.
             switch (_element)
             {
